@@ -1,0 +1,13 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class Dialogue
+{
+
+    public string name;
+
+    [TextArea(3, 10)]
+    public string[] sentences;
+
+}

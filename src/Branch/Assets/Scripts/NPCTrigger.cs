@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class NPCTrigger : MonoBehaviour
+{
+    
+    public Dialogue dialogue;
+    public Canvas _standartui;
+    private bool inRange1;
+    private bool engaged;
+
+    public void TriggerDialogue()
+    {
+        FindObjectOfType<DialogueManager>().StartDialogue(dialogue);
+        if (!engaged)
+        {
+            Progress.addStatus();
+            _standartui.GetComponent<Canvas>().enabled = true;
+        }
+        engaged = true;
+     }
+
+
+
+    private void OnTriggerEnter(Collider other)
+    {
+        inRange1 = true;
+    }
+
+    private void OnTriggerExit(Collider other)
+    {
+
+        inRange1 = false;
+    }
+
+    public void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.F) && inRange1)
+        {
+            TriggerDialogue();
+        }
+        if (Input.GetMouseButtonDown(0))
+        {
+            FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
+        }
+
+    }
+}
