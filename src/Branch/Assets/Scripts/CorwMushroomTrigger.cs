@@ -36,7 +36,7 @@ public class CorwMushroomTrigger : MonoBehaviour
             TriggerDialogue();
         }
 
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) && inRange3)
         {
 
             FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();

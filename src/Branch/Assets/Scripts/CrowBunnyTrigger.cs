@@ -34,7 +34,7 @@ public class CrowBunnyTrigger : MonoBehaviour
             TriggerDialogue();
         }
 
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) && inRange4)
         {
 
             FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();

@@ -35,7 +35,7 @@ public class CrowWindTrigger : MonoBehaviour
                 TriggerDialogue();
         }
         
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) && inRange2)
         {
 
              FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
