@@ -24,11 +24,8 @@ public class FirstPersonController : MonoBehaviour
         position.x += (Axis(KeyCode.D) - Axis(KeyCode.A)) * walkSpeed * Time.deltaTime;
         position.z += (Axis(KeyCode.W) - Axis(KeyCode.S)) * walkSpeed * Time.deltaTime;
 
-        if (!isGrounded || rise > 0f)
-        {
-            rise -= gravity * Time.deltaTime;
-            position.y += rise * Time.deltaTime;
-        }
+        rise -= gravity * Time.deltaTime;
+        position.y += rise * Time.deltaTime;
         if (position.y <= 0f)
         {
             position.y = 0f;

@@ -12,7 +12,7 @@ namespace UnityEngine
     public static class Engine
     {
         public static readonly Dictionary<string, Action> scenes = new();
-        public static int frame;
+        internal static int frame;
         internal static string sceneName, loading;
         internal static readonly List<GameObject> objects = new();
         internal static readonly List<GameObject> dying = new();
