@@ -12,7 +12,7 @@ namespace BrokenVector.LowPolyFencePack
         public void ToggleDoor()
         {
             IsDoorOpen = !IsDoorOpen;
-            Debug.Log(name + ": gate " + (IsDoorOpen ? "opens" : "closes"));
+            Engine.Show(this, "gate " + (IsDoorOpen ? "opens" : "closes"));
         }
     }
 }
