@@ -7,7 +7,7 @@ public class CorwMushroomTrigger : MonoBehaviour
 
     public Dialogue dialogueMushroom;
 
-    private bool inRange3;
+    private bool inRange;
     private bool engaged;
 
     public void TriggerDialogue()
@@ -19,24 +19,24 @@ public class CorwMushroomTrigger : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        inRange3 = true;
+        inRange = true;
     }
 
     private void OnTriggerExit(Collider other)
     {
 
-        inRange3 = false;
+        inRange = false;
     }
 
     public void Update()
     {
-        if (Input.GetKeyDown(KeyCode.F) && inRange3)
+        if (Input.GetKeyDown(KeyCode.F) && inRange)
         {
 
             TriggerDialogue();
         }
 
-        if (Input.GetMouseButtonDown(0) && inRange3)
+        if (Input.GetMouseButtonDown(0) && inRange)
         {
 
             FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();

@@ -5,7 +5,7 @@ public class CrowBunnyTrigger : MonoBehaviour
     
     public Dialogue dialogueBunny;
 
-    private bool inRange4;
+    private bool inRange;
     private bool engaged;
     public void TriggerDialogue()
     {
@@ -17,24 +17,24 @@ public class CrowBunnyTrigger : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        inRange4 = true;
+        inRange = true;
     }
 
     private void OnTriggerExit(Collider other)
     {
 
-        inRange4 = false;
+        inRange = false;
     }
 
     public void Update()
     {
-        if (Input.GetKeyDown(KeyCode.F) && inRange4)
+        if (Input.GetKeyDown(KeyCode.F) && inRange)
         {
 
             TriggerDialogue();
         }
 
-        if (Input.GetMouseButtonDown(0) && inRange4)
+        if (Input.GetMouseButtonDown(0) && inRange)
         {
 
             FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();

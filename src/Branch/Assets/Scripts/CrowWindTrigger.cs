@@ -6,7 +6,7 @@ public class CrowWindTrigger : MonoBehaviour
 
     public Dialogue dialogueWind;
     
-    private bool inRange2;
+    private bool inRange;
     private bool engaged;
 
     public void TriggerDialogue()
@@ -18,24 +18,24 @@ public class CrowWindTrigger : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        inRange2 = true;
+        inRange = true;
     }
 
     private void OnTriggerExit(Collider other)
     {
         
-        inRange2 = false;
+        inRange = false;
     }
 
     public void Update()
     {
-        if (Input.GetKeyDown(KeyCode.F) && inRange2)
+        if (Input.GetKeyDown(KeyCode.F) && inRange)
         {
            
                 TriggerDialogue();
         }
         
-        if (Input.GetMouseButtonDown(0) && inRange2)
+        if (Input.GetMouseButtonDown(0) && inRange)
         {
 
              FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();

@@ -5,7 +5,7 @@ public class NPCTrigger : MonoBehaviour
     
     public Dialogue dialogue;
     public Canvas _standartui;
-    private bool inRange1;
+    private bool inRange;
     private bool engaged;
 
     public void TriggerDialogue()
@@ -23,18 +23,18 @@ public class NPCTrigger : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        inRange1 = true;
+        inRange = true;
     }
 
     private void OnTriggerExit(Collider other)
     {
 
-        inRange1 = false;
+        inRange = false;
     }
 
     public void Update()
     {
-        if (Input.GetKeyDown(KeyCode.F) && inRange1)
+        if (Input.GetKeyDown(KeyCode.F) && inRange)
         {
             TriggerDialogue();
         }

@@ -5,10 +5,10 @@ public class WindmillCollider : MonoBehaviour
 	// Start is called before the first frame update
 
 	public GameObject windmill;
-    private Animator _animator1;
+    private Animator _animator;
 	void Start()
 	{
-		_animator1 = windmill.GetComponent<Animator>();
+		_animator = windmill.GetComponent<Animator>();
 	}
 
 	// Update is called once per frame
@@ -23,7 +23,7 @@ public class WindmillCollider : MonoBehaviour
 
 		if (other.CompareTag("normalWind"))
 		{
-			_animator1.SetBool("windmillIsActive", true);
+			_animator.SetBool("windmillIsActive", true);
 		}
     }
 
@@ -31,7 +31,7 @@ public class WindmillCollider : MonoBehaviour
     {
         if (other.CompareTag("normalWind"))
         {
-            _animator1.SetBool("windmillIsActive", false);
+            _animator.SetBool("windmillIsActive", false);
         }
     }
     
