@@ -14,31 +14,31 @@ public class InventoryScript : MonoBehaviour
     private static bool gotGreenOrb;
     private static bool gotPinkOrb;
     
-    private MeshRenderer _meshRenderer11;
-    private MeshRenderer _meshRenderer12;
-    private Collider _collider11;
-    private Collider _collider12;
+    private MeshRenderer _secondPuzzleFirstRockRenderer;
+    private MeshRenderer _secondPuzzleSecondRockRenderer;
+    private Collider _secondPuzzleFirstRockCollider;
+    private Collider _secondPuzzleSecondRockCollider;
 
-    private MeshRenderer _meshRenderer21;
-    private MeshRenderer _meshRenderer22;
-    private Collider _collider21;
-    private Collider _collider22;
+    private MeshRenderer _thirdPuzzleFirstRockRenderer;
+    private MeshRenderer _thirdPuzzleSecondRockRenderer;
+    private Collider _thirdPuzzleFirstRockCollider;
+    private Collider _thirdPuzzleSecondRockCollider;
 
 
     // Start is called before the first frame update
     void Start()
     {
-        _meshRenderer11 = barrierSecondPuzzleFirstRock.GetComponent<MeshRenderer>();
-        _meshRenderer12 = barrierSecondPuzzleSecondRock.GetComponent<MeshRenderer>();
+        _secondPuzzleFirstRockRenderer = barrierSecondPuzzleFirstRock.GetComponent<MeshRenderer>();
+        _secondPuzzleSecondRockRenderer = barrierSecondPuzzleSecondRock.GetComponent<MeshRenderer>();
 
-        _meshRenderer21 = barrierThirdPuzzleFirstRock.GetComponent<MeshRenderer>();
-        _meshRenderer22 = barrierThirdPuzzleSecondRock.GetComponent<MeshRenderer>();
+        _thirdPuzzleFirstRockRenderer = barrierThirdPuzzleFirstRock.GetComponent<MeshRenderer>();
+        _thirdPuzzleSecondRockRenderer = barrierThirdPuzzleSecondRock.GetComponent<MeshRenderer>();
         
-        _collider11 = barrierSecondPuzzleFirstRock.GetComponent<CapsuleCollider>();
-        _collider12 = barrierSecondPuzzleSecondRock.GetComponent<CapsuleCollider>();
+        _secondPuzzleFirstRockCollider = barrierSecondPuzzleFirstRock.GetComponent<CapsuleCollider>();
+        _secondPuzzleSecondRockCollider = barrierSecondPuzzleSecondRock.GetComponent<CapsuleCollider>();
         
-        _collider21 = barrierThirdPuzzleFirstRock.GetComponent<CapsuleCollider>();
-        _collider22 = barrierThirdPuzzleSecondRock.GetComponent<CapsuleCollider>();
+        _thirdPuzzleFirstRockCollider = barrierThirdPuzzleFirstRock.GetComponent<CapsuleCollider>();
+        _thirdPuzzleSecondRockCollider = barrierThirdPuzzleSecondRock.GetComponent<CapsuleCollider>();
 
         
         gotGreenOrb = false;
@@ -53,21 +53,21 @@ public class InventoryScript : MonoBehaviour
 
         if (gotGreenOrb)
         {
-            _meshRenderer11.enabled = false;
-            _meshRenderer12.enabled = false;
+            _secondPuzzleFirstRockRenderer.enabled = false;
+            _secondPuzzleSecondRockRenderer.enabled = false;
 
-            _collider11.enabled = false;
-            _collider12.enabled = false;
+            _secondPuzzleFirstRockCollider.enabled = false;
+            _secondPuzzleSecondRockCollider.enabled = false;
 
         }
 
         if (gotBlueOrb)
         {
-            _meshRenderer21.enabled = false;
-            _meshRenderer22.enabled = false;
+            _thirdPuzzleFirstRockRenderer.enabled = false;
+            _thirdPuzzleSecondRockRenderer.enabled = false;
             
-            _collider21.enabled = false;
-            _collider22.enabled = false;
+            _thirdPuzzleFirstRockCollider.enabled = false;
+            _thirdPuzzleSecondRockCollider.enabled = false;
 
         }
 
