@@ -12,14 +12,14 @@ public class WaterSpell : MonoBehaviour
 
     private int count;
 
-    private MeshRenderer material;
+    private MeshRenderer meshRenderer;
     private BoxCollider collider;
 
     // Start is called before the first frame update
     void Start()
     {
      
-            material = GetComponent<MeshRenderer>();
+            meshRenderer = GetComponent<MeshRenderer>();
             collider = GetComponent<BoxCollider>();
        
     }
@@ -29,7 +29,7 @@ public class WaterSpell : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.E) && !WindSpell.windSpellIsActive)
         {
-            material.enabled = true;
+            meshRenderer.enabled = true;
 
 
             collider.enabled = true;
@@ -53,7 +53,7 @@ public class WaterSpell : MonoBehaviour
 
             if (count >= 60 * duration)
             {
-                material.enabled = false;
+                meshRenderer.enabled = false;
                 
                 collider.enabled = false;
 
