@@ -39,7 +39,7 @@ public class CorwMushroomTrigger : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && inRange)
         {
 
-            FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
+            FindObjectOfType<DialogueManager>().DisplayNexSentence();
         }
 
     }

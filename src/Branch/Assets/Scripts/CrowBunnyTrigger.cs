@@ -37,7 +37,7 @@ public class CrowBunnyTrigger : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && inRange)
         {
 
-            FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
+            FindObjectOfType<DialogueManager>().DisplayNexSentence();
         }
 
     }

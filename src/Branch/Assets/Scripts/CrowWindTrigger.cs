@@ -38,7 +38,7 @@ public class CrowWindTrigger : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && inRange)
         {
 
-             FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
+             FindObjectOfType<DialogueManager>().DisplayNexSentence();
         }
 
     }

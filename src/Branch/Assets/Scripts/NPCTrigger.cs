@@ -14,7 +14,7 @@ public class NPCTrigger : MonoBehaviour
         if (!engaged)
         {
             Progress.addStatus();
-            _standartui.GetComponent<Canvas>().enabled = true;
+            _standartui.enabled = true;
         }
         engaged = true;
      }
@@ -40,7 +40,7 @@ public class NPCTrigger : MonoBehaviour
         }
         if (Input.GetMouseButtonDown(0))
         {
-            FindObjectOfType<DialogueManager>().GetComponent<DialogueManager>().DisplayNexSentence();
+            FindObjectOfType<DialogueManager>().DisplayNexSentence();
         }
 
     }
