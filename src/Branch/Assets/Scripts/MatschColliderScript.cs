@@ -30,8 +30,7 @@ public class MatschColliderScript : MonoBehaviour
         inZone = false;
         isWet = false;
 
-        wetTime = 30;
-        wetTime = wetTime * 60;
+        wetTime = 30 * 60;
         count = 0;
 
         rabbit = GameObject.FindGameObjectWithTag("Rabbit");

@@ -14,8 +14,7 @@ public class StartText : MonoBehaviour
         if (!displayed)
         {
             displayedText = gameObject.GetComponent<Text>();
-            int index = Random.Range(1, 5);
-            FindObjectOfType<AudioManager>().Play("Meow" + index);
+            FindObjectOfType<AudioManager>().Play("Meow" + Random.Range(1, 5));
             textPanel.GetComponent<DisplayText>().ShowText(displayedText, 5);
             displayed = true;
         }
