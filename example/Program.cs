@@ -198,7 +198,7 @@ public static class Program
         rabbit.AddComponent<RabbitRunaway>().Player = player;
 
         GameObject blueOrb = Thing("BlueOrb", "BlueOrb");
-        blueOrb.transform.localScale = new Vector3(0f, 0f, 0f);
+        blueOrb.transform.localScale = Vector3.zero;
         blueOrb.AddComponent<BoxCollider>().enabled = false;
 
         var inventory = Thing("Inventory").AddComponent<InventoryScript>();

@@ -166,7 +166,7 @@ namespace UnityEngine
     {
         readonly List<Transform> children = new();
         Transform up;
-        Vector3 scale = new(1, 1, 1);
+        Vector3 scale = Vector3.one;
         public Vector3 position;
 
         public Transform parent
@@ -193,6 +193,9 @@ namespace UnityEngine
         public float x, y, z;
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+
+        public static Vector3 zero => new(0f, 0f, 0f);
+        public static Vector3 one => new(1f, 1f, 1f);
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);

@@ -75,7 +75,7 @@ public class MatschColliderScript : MonoBehaviour
             rabbit.GetComponent<Animator>().SetBool("isDead", true);
             
             GameObject blueOrb = GameObject.FindGameObjectWithTag("BlueOrb");
-            blueOrb.transform.localScale = new Vector3(1.0f,1.0f, 1.0f);
+            blueOrb.transform.localScale = Vector3.one;
             var collider = blueOrb.GetComponent<BoxCollider>();
             collider.enabled = true;
 
